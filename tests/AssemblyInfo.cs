@@ -1,0 +1,2 @@
+// The engine, PlayerPrefs, PauseMenu.gameIsPaused and ChainGateInteraction's prices are static.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]

@@ -589,7 +589,7 @@ public class CaveInteraction : MonoBehaviour
                     {
                         if (canEnterAgain == true)
                         {
-                            if (groundTilemap.GetTile(proceduralGeneration.ironCaveEntranceBottomPositionR2) == null && groundTilemap.GetTile(proceduralGeneration.ironCaveEntranceTopPositionL2) == null)
+                            if (groundTilemap.GetTile(proceduralGeneration.ironCaveEntranceBottomPositionR2) == null && groundTilemap.GetTile(proceduralGeneration.ironCaveEntranceTopPositionR2) == null)
                             {
                                 canEnter = true;
                                 caveMessage.text = "Press <color=blue> 'USE' </color> to enter cave!";
@@ -606,7 +606,7 @@ public class CaveInteraction : MonoBehaviour
                         {
                             if (canEnterAgain == true)
                             {
-                                if (groundTilemap.GetTile(proceduralGeneration.goldCaveEntranceBottomPositionR2) == null && groundTilemap.GetTile(proceduralGeneration.goldCaveEntranceTopPositionL2) == null)
+                                if (groundTilemap.GetTile(proceduralGeneration.goldCaveEntranceBottomPositionR2) == null && groundTilemap.GetTile(proceduralGeneration.goldCaveEntranceTopPositionR2) == null)
                                 {
                                     canEnter = true;
                                     caveMessage.text = "Press <color=blue> 'USE' </color> to enter cave!";
@@ -622,7 +622,7 @@ public class CaveInteraction : MonoBehaviour
                     {
                         if (canEnterAgain == true)
                         {
-                            if (groundTilemap.GetTile(proceduralGeneration.diamondCaveEntranceBottomPositionR2) == null && groundTilemap.GetTile(proceduralGeneration.diamondCaveEntranceTopPositionL2) == null)
+                            if (groundTilemap.GetTile(proceduralGeneration.diamondCaveEntranceBottomPositionR2) == null && groundTilemap.GetTile(proceduralGeneration.diamondCaveEntranceTopPositionR2) == null)
                             {
                                 canEnter = true;
                                 caveMessage.text = "Press <color=blue> 'USE' </color> to enter cave!";

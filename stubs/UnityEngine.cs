@@ -63,7 +63,11 @@ namespace UnityEngine
         {
             this.name = name;
             transform = AddComponent<Transform>();
+            Engine.gameObjects.Add(this);
         }
+
+        /// <summary>The live, active object of that name in the scene, else null.</summary>
+        public static GameObject Find(string name) => Engine.gameObjects.FirstOrDefault(o => o.name == name && o.Runs);
 
         public bool activeSelf => active;
 
@@ -250,6 +254,7 @@ namespace UnityEngine
     public static class Engine
     {
         public const float FrameSeconds = 0.02f;
+        internal static List<GameObject> gameObjects = new List<GameObject>();
         private static List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
         private static List<(MonoBehaviour target, string method, double due)> invokes = new List<(MonoBehaviour, string, double)>();
         private static double time;
@@ -257,6 +262,7 @@ namespace UnityEngine
         /// <summary>Starts an empty scene: the objects made after this call belong to it.</summary>
         public static void NewScene()
         {
+            gameObjects = new List<GameObject>();
             behaviours = new List<MonoBehaviour>();
             invokes = new List<(MonoBehaviour, string, double)>();
             time = 0;

@@ -28,4 +28,18 @@ public abstract class SceneTest
     protected string TileName(Tilemap tilemap, int x, int y) => tilemap.GetTile(new Vector3Int(x, y, 0))?.name;
 
     protected string Text(string name) => scene.Get<UnityEngine.UI.Text>(name).text;
+
+    protected void Paint(int x, int y, Tile tile) => Ground.SetTile(new Vector3Int(x, y, 0), tile);
+
+    /// <summary>Holds the mining button Down, Left or Right for that long, then lets it go
+    /// for 0.1 s.</summary>
+    protected void Mine(string direction, float seconds)
+    {
+        scene.Do($"Mine{direction}Button onPointerDownMine{direction}Button");
+        scene.Wait(seconds);
+        scene.Do($"Mine{direction}Button onPointerUpMine{direction}Button");
+        scene.Wait(0.1f);
+    }
+
+    protected void Use() => scene.Do("GameManager onPointerDownUseButton");
 }

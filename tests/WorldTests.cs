@@ -58,4 +58,50 @@ public class WorldTests : SceneTest
         }
         AssertGroundAreaMatchesTiles(54);
     }
+
+    [Fact]
+    public void RedrawKeepsMinedCellsEmptyAndPutsTheCaveMouthsBack()
+    {
+        Mine("Down", 1.6f);
+        Assert.Equal(0, Generation.groundArea[64, 290]);
+        Ground.ClearAllTiles();
+        scene.Get<Tilemap>("CaveTilemap").ClearAllTiles();
+
+        Generation.GenerateStartingArea();
+
+        Assert.Null(TileName(Ground, 0, -2));
+        Assert.Equal("GrassBlock", TileName(Ground, 1, -2));
+        AssertGroundAreaMatchesTiles(54);
+        Assert.Equal("CaveEntranceTop", scene.Get<Tilemap>("CaveTilemap").GetTile(Generation.goldCaveEntranceTopPosition).name);
+    }
+
+    [Fact]
+    public void LoadedAreaIsPickedFromThePlayersX()
+    {
+        scene.player.transform.position = new Vector3(27.5f, -2.5f, 0);
+        scene.Wait(0.02f);
+
+        Generation.GenerateLoadedArea();
+
+        Assert.True(Generation.alreadyGeneratedR1);
+        Assert.False(Generation.alreadyGeneratedL1 || Generation.alreadyGeneratedL2 || Generation.alreadyGeneratedR2);
+        Assert.Equal("GrassBlock", TileName(Ground, 17, -2));
+    }
+
+    [Fact]
+    public void EachStripRecordsItsTilesAndKeepsItsEmeralds()
+    {
+        foreach (var (region, emeraldDoor, firstColumn) in new[] { (0, false, 27), (0, true, 81), (1, false, 0), (1, true, 108) })
+        {
+            Generation.Generate(region, emeraldDoor);
+
+            AssertGroundAreaMatchesTiles(firstColumn);
+            foreach (var emerald in new[] { Generation.emeraldLocation1, Generation.emeraldLocation2, Generation.emeraldLocation3,
+                Generation.emeraldLocation4, Generation.emeraldLocation5 })
+            {
+                Assert.InRange(emerald.x, firstColumn - 64, firstColumn - 45);
+                Assert.Equal("EmeraldBlock", Ground.GetTile(emerald).name);
+            }
+        }
+    }
 }

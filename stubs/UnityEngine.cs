@@ -75,17 +75,7 @@ namespace UnityEngine
 
         internal bool Runs => active && !destroyed;
 
-        public T GetComponent<T>()
-        {
-            foreach (var component in components)
-            {
-                if (component is T found)
-                {
-                    return found;
-                }
-            }
-            return default;
-        }
+        public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
 
         public T[] GetComponents<T>() => components.OfType<T>().ToArray();
 
@@ -99,8 +89,6 @@ namespace UnityEngine
             }
             return component;
         }
-
-        public void SendMessage(string methodName) => SendMessage(methodName, null);
 
         public void SendMessage(string methodName, object value)
         {
@@ -139,8 +127,6 @@ namespace UnityEngine
             y = newY;
             z = newZ;
         }
-
-        public override string ToString() => $"({x}, {y}, {z})";
     }
 
     public struct Vector3Int : IEquatable<Vector3Int>
@@ -165,9 +151,7 @@ namespace UnityEngine
         public static bool operator !=(Vector3Int a, Vector3Int b) => !(a == b);
         public bool Equals(Vector3Int other) => this == other;
         public override bool Equals(object other) => other is Vector3Int v && this == v;
-        public override int GetHashCode() => HashCode.Combine(x, y, z);
-        public override string ToString() => $"({x}, {y}, {z})";
-    }
+        public override int GetHashCode() => HashCode.Combine(x, y, z);    }
 
     public struct Quaternion
     {
@@ -312,24 +296,15 @@ namespace UnityEngine
 
         internal static void Call(Component target, string methodName, params object[] arguments)
         {
-            var flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
-            for (var type = target.GetType(); type != null; type = type.BaseType)
+            var method = target.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
+                .FirstOrDefault(m => m.Name == methodName && m.GetParameters().Length == arguments.Length);
+            try
             {
-                foreach (var method in type.GetMethods(flags | BindingFlags.DeclaredOnly))
-                {
-                    if (method.Name == methodName && method.GetParameters().Length == arguments.Length)
-                    {
-                        try
-                        {
-                            method.Invoke(target, arguments);
-                        }
-                        catch (TargetInvocationException e)
-                        {
-                            System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw();
-                        }
-                        return;
-                    }
-                }
+                method?.Invoke(target, arguments);
+            }
+            catch (TargetInvocationException e)
+            {
+                System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw();
             }
         }
     }

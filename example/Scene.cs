@@ -15,7 +15,7 @@ public class Scene
     public GameObject player;
     private Collider2D playerCollider;
     private readonly List<GameObject> touching = new List<GameObject>();
-    private readonly Dictionary<Text, string> shownTexts = new Dictionary<Text, string>();
+    private readonly Dictionary<string, string> shown = new Dictionary<string, string>();
 
     private static readonly Dictionary<string, char> Letters = new Dictionary<string, char>
     {
@@ -225,41 +225,72 @@ public class Scene
         }
     }
 
-    /// <summary>The ground cells around the player, a letter per tile, '.' for none, '@' for the player.</summary>
+    /// <summary>The ground cells around the player, a letter per tile, '.' for none, '@' for the player;
+    /// on a cave mouth the letter in capitals, 'O' once it is dug out.</summary>
     public string Map()
     {
         var ground = Get<Tilemap>("GroundTilemap");
+        var cave = Get<Tilemap>("CaveTilemap");
         int px = (int)Mathf.Floor(player.transform.position.x), py = (int)Mathf.Floor(player.transform.position.y) + 2;
         var map = "";
         for (int y = py + 5; y >= py - 6; y--)
         {
             for (int x = px - 10; x <= px + 10; x++)
             {
-                var tile = ground.GetTile(new Vector3Int(x, y, 0));
-                map += x == px && y == py ? '@' : tile == null ? '.' : Letters.GetValueOrDefault(tile.name, '?');
+                var cell = new Vector3Int(x, y, 0);
+                var tile = ground.GetTile(cell);
+                var letter = tile == null ? '.' : Letters.GetValueOrDefault(tile.name, '?');
+                map += x == px && y == py ? '@' : cave.GetTile(cell) == null ? letter : tile == null ? 'O' : char.ToUpper(letter);
             }
             map += "\n";
         }
         return map;
     }
 
-    /// <summary>The texts that changed since the last call, then the status line.</summary>
+    /// <summary>What a player sees on an object: shown or hidden, its text, slider value, sprite and
+    /// button colour.</summary>
+    private static string Describe(GameObject gameObject)
+    {
+        var parts = new List<string> { gameObject.activeSelf ? "shown" : "hidden" };
+        if (gameObject.GetComponent<Text>() is Text text)
+        {
+            parts.Add($"text \"{text.text}\"");
+        }
+        if (gameObject.GetComponent<Slider>() is Slider slider)
+        {
+            parts.Add(FormattableString.Invariant($"value {slider.value:0.##}"));
+        }
+        if (gameObject.GetComponent<Image>() is Image image)
+        {
+            parts.Add("sprite " + (image.sprite?.name ?? "none"));
+        }
+        if (gameObject.GetComponent<Button>() is Button button)
+        {
+            var colour = button.colors.normalColor;
+            parts.Add(FormattableString.Invariant($"colour ({colour.r:0.##}, {colour.g:0.##}, {colour.b:0.##})"));
+        }
+        return string.Join(", ", parts);
+    }
+
+    /// <summary>What changed on each object since the last call, then the status line.</summary>
     public string Status()
     {
         var lines = "";
         foreach (var (name, gameObject) in objects)
         {
-            var text = gameObject.GetComponent<Text>();
-            if (text != null && shownTexts.GetValueOrDefault(text, "") != text.text)
+            var description = Describe(gameObject);
+            if (shown.GetValueOrDefault(name) != description)
             {
-                shownTexts[text] = text.text;
-                lines += name + ": " + text.text + "\n";
+                shown[name] = description;
+                lines += name + ": " + description + "\n";
             }
         }
         var inventory = Get<InventoryUI>("Canvas");
         var materials = string.Join(" ", Enumerable.Range(0, 12).Where(i => inventory.materialCount[i] != 0).Select(i => i + ":" + inventory.materialCount[i]));
         var position = player.transform.position;
-        return lines + FormattableString.Invariant($"position ({position.x:0.##}, {position.y:0.##}) money {inventory.money} salary {Get<GameManager>("GameManager").salary} tools {Get<UpgradeShopInteraction>("UpgradeShop").currentTools} materials [{materials}] paused {PauseMenu.gameIsPaused}\n");
+        var facing = Get<PlatformerCharacter2D>("Player").m_FacingRight ? "right" : "left";
+        var sounds = string.Join(" ", Get<AudioManager>("AudioManager").sounds.Where(source => source.isPlaying).Select(source => source.clip.name));
+        return lines + FormattableString.Invariant($"position ({position.x:0.##}, {position.y:0.##}) facing {facing} mining {Get<Animator>("Player").GetBool("Mining")} sounds [{sounds}] money {inventory.money} salary {Get<GameManager>("GameManager").salary} tools {Get<UpgradeShopInteraction>("UpgradeShop").currentTools} materials [{materials}] paused {PauseMenu.gameIsPaused}\n");
     }
 
     public static void Main()

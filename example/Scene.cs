@@ -208,6 +208,8 @@ public class Scene
             case "leave": Leave(words[1]); break;
             case "move": player.transform.position = new Vector3(Number(1), Number(2), 0); break;
             case "map": Console.Write(Map()); break;
+            case "show": objects[words[1]].SetActive(true); break;
+            case "hide": objects[words[1]].SetActive(false); break;
             case "set":
                 foreach (var component in objects[words[1]].GetComponents<Component>())
                 {

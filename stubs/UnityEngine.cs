@@ -2,6 +2,8 @@
 // the game, the example and the tests call. No rendering, physics or sound device.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 
@@ -151,7 +153,8 @@ namespace UnityEngine
         public static bool operator !=(Vector3Int a, Vector3Int b) => !(a == b);
         public bool Equals(Vector3Int other) => this == other;
         public override bool Equals(object other) => other is Vector3Int v && this == v;
-        public override int GetHashCode() => HashCode.Combine(x, y, z);    }
+        public override int GetHashCode() => HashCode.Combine(x, y, z);
+    }
 
     public struct Quaternion
     {
@@ -183,15 +186,35 @@ namespace UnityEngine
         public static float timeScale = 1f;
     }
 
-    /// <summary>Kept in memory for the run of the program.</summary>
+    /// <summary>Kept from one run to the next in a text file beside the running program, a
+    /// "key value" line per float: read on first use, written by SetFloat, emptied by DeleteAll.</summary>
     public static class PlayerPrefs
     {
-        private static readonly Dictionary<string, float> floats = new Dictionary<string, float>();
+        private static readonly string path = Path.Combine(AppContext.BaseDirectory, "PlayerPrefs.txt");
+        private static Dictionary<string, float> floats;
 
-        public static bool HasKey(string key) => floats.ContainsKey(key);
-        public static float GetFloat(string key) => floats.TryGetValue(key, out var value) ? value : 0f;
-        public static void SetFloat(string key, float value) => floats[key] = value;
-        public static void DeleteAll() => floats.Clear();
+        private static Dictionary<string, float> Floats => floats ??= File.Exists(path)
+            ? File.ReadLines(path).Select(line => line.Split(' '))
+                .ToDictionary(words => words[0], words => float.Parse(words[1], CultureInfo.InvariantCulture))
+            : new Dictionary<string, float>();
+
+        public static bool HasKey(string key) => Floats.ContainsKey(key);
+        public static float GetFloat(string key) => Floats.TryGetValue(key, out var value) ? value : 0f;
+
+        public static void SetFloat(string key, float value)
+        {
+            Floats[key] = value;
+            Save();
+        }
+
+        public static void DeleteAll()
+        {
+            Floats.Clear();
+            Save();
+        }
+
+        private static void Save() =>
+            File.WriteAllLines(path, Floats.Select(pair => pair.Key + " " + pair.Value.ToString(CultureInfo.InvariantCulture)));
     }
 
     public static class Application

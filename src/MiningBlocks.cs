@@ -125,7 +125,7 @@ public class MiningBlocks : MonoBehaviour
             miningSoundPlaying = true;
 
             // canMine is only raised here; MineBlock consumes it on the next frame it is called
-            // for the same tile.
+            // for the same tile, and it is dropped once the timer stops.
             if (miningTimer >= mineTimes[intBeingMined]*toolMineTimes[upgradeShopInteraction.currentTools])
             {
                 canMine = true;
@@ -136,6 +136,7 @@ public class MiningBlocks : MonoBehaviour
         if(miningTimerRunning == false)
         {
             miningTimer = 0f;
+            canMine = false;
             miningSoundPlaying = false;
         }
 

@@ -97,6 +97,13 @@ public class MiningTests : SceneTest
         scene.Wait(0.8f);
         Assert.Null(TileName(Ground, 2, -2));
         Assert.Equal("StoneBlock", TileName(Ground, 1, -2));
+
+        // Let go on the frame the block comes due: a short tap afterwards breaks nothing.
+        scene.Do("MineDownButton onPointerUpMineDownButton");
+        scene.player.transform.position = new Vector3(1.5f, -2.5f, 0);
+        Mine("Down", 1.66f);
+        Mine("Down", 0.1f);
+        Assert.Equal("StoneBlock", TileName(Ground, 1, -2));
     }
 
     [Fact]

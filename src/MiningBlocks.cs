@@ -519,7 +519,7 @@ public class MiningBlocks : MonoBehaviour
         {
             // Only one particle effect exists at a time; the prefab is chosen by intBeingMined,
             // which still holds the previous block's type if this tile is null.
-            particleEffect = Instantiate(particleEffects[intBeingMined], particlePosition, transform.rotation) as GameObject;
+            particleEffect = Instantiate(particleEffects[intBeingMined], particlePosition, transform.rotation);
             particleEffectsPlaying = true;
         }
 

@@ -21,12 +21,12 @@ namespace UnityEngine
             }
         }
 
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
+        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
         {
             var copy = new GameObject(original.name + "(Clone)");
             copy.transform.position = position;
             copy.transform.rotation = rotation;
-            return copy;
+            return copy as T;
         }
     }
 

@@ -470,7 +470,7 @@ public class MiningBlocks : MonoBehaviour
         // effects.
         if(tileFirstBeingMined == blockBeingMined)
         {
-            if(intBeingMined != 0 && tileMined != null && toolsCanMine == true)
+            if(intBeingMined != STONE_BRICK_BLOCK && tileMined != null && toolsCanMine == true)
             {
                 miningTimerRunning = true;
             }
